@@ -19,6 +19,12 @@ namespace BookMarker
 			this.StartupNextInstance += myApplication_StartupNextInstance;
 		}
 
+		[STAThread]
+		static void Main(string[] args)
+		{
+			new myApplication().Run(args);
+		}
+
 		void myApplication_StartupNextInstance(object sender, StartupNextInstanceEventArgs e)
 		{
 			// コマンドラインパラメータ確認

@@ -1,0 +1,23 @@
+namespace BookMarker.Properties {
+    /// <summary>
+    /// Strongly typed access to Properties/Resources.resx.
+    /// </summary>
+    internal class Resources {
+        private static System.Resources.ResourceManager resourceMan;
+
+        internal static System.Resources.ResourceManager ResourceManager {
+            get {
+                if (resourceMan == null) {
+                    resourceMan = new System.Resources.ResourceManager("BookMarker.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+
+        internal static System.Drawing.Bitmap img012 {
+            get {
+                return (System.Drawing.Bitmap)ResourceManager.GetObject("img012");
+            }
+        }
+    }
+}
