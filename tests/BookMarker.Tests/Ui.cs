@@ -16,16 +16,21 @@ static class Ui {
     public static readonly string Conf = Path.Combine(Path.GetDirectoryName(typeof(FrmMain).Assembly.Location), "Conf");
 
     public static string Read(string file) {
-        return File.ReadAllText(Path.Combine(Conf, file), Sjis);
+        return File.ReadAllText(Path.Combine(Conf, file), Sjis).Replace("\r", "");
     }
 
     public static void Write(string file, string text) {
         File.WriteAllText(Path.Combine(Conf, file), text, Sjis);
     }
 
+    static Timer pending;
+
     /// <summary>Starts FrmMain as the program shows it, on a new Conf folder holding these files
     /// (name, Shift_JIS text; a list's text has one line per node).</summary>
     public static FrmMain Start(params string[] files) {
+        if (pending != null) {
+            pending.Dispose();
+        }
         if (Directory.Exists(Conf)) {
             Directory.Delete(Conf, true);
         }
@@ -45,8 +50,8 @@ static class Ui {
     }
 
     /// <summary>Runs act on the next modal form that opens: a dialog, message box or input box.</summary>
-    public static void OnDialog(Action<Form> act) {
-        Timer timer = new Timer();
+    public static Timer OnDialog(Action<Form> act) {
+        Timer timer = pending = new Timer();
         timer.Interval = 50;
         timer.Tick += (s, e) => {
             Form dlg = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
@@ -56,6 +61,7 @@ static class Ui {
             }
         };
         timer.Start();
+        return timer;
     }
 
     /// <summary>Clicks the button with this text on a form (OK, Cancel, キャンセル ...).</summary>
@@ -87,6 +93,15 @@ static class Ui {
             nodes = node.Nodes;
         }
         return node;
+    }
+
+    /// <summary>Drops data onto a node of the tree, as the tree's DragDrop event hands it on.</summary>
+    public static void Drop(FrmMain main, IDataObject data, TreeNode target, int keyState) {
+        TreeView tree = main.TreeBookmark;
+        System.Drawing.Point at = tree.PointToScreen(new System.Drawing.Point(target.Bounds.X + 2, target.Bounds.Y + 2));
+        DragEventArgs e = new DragEventArgs(data, keyState, at.X, at.Y, DragDropEffects.All, DragDropEffects.Move);
+        typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { e });
+        Application.DoEvents();
     }
 
     static System.Collections.Generic.IEnumerable<Control> All(Control parent) {
