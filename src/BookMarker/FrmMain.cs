@@ -1079,21 +1079,24 @@ namespace BookMarker {
             FindExec();
         }
 
-        private void FindExec() {
+        private void FindExec(bool Prev = false) {
             string FindWord;
             FindWord = CmbFind.Text.Trim();
             if (FindWord.Length == 0) {
                 return;
             }
             // The search starts at the root index FindIndex and searches the subtrees under each
-            // root from there. The text match is case-sensitive.
-            TreeNode Wknode = Call(FindWord, TreeBookmark);
+            // root from there, backwards with Prev. The text match is case-sensitive.
+            TreeNode Wknode = Call(FindWord, TreeBookmark, Prev);
 
             if (Wknode != null) {
                 TreeBookmark.SelectedNode = Wknode;
-                // This uses the match's index within its own parent, and the next search uses it
-                // as a root index.
-                FindIndex = Wknode.Index + 1;
+                // The next search starts after the root that holds the match.
+                TreeNode TopNode = Wknode;
+                while (TopNode.Parent != null) {
+                    TopNode = TopNode.Parent;
+                }
+                FindIndex = TopNode.Index + 1;
             } else {
                 MessageBox.Show("見つかりませんでした。");
                 FindIndex = 0;
@@ -1123,11 +1126,19 @@ namespace BookMarker {
             return null;
         }
 
-        private TreeNode Call(string FindWord, TreeView treeView) {
+        /// <summary>
+        /// With Prev, the roots before the last match are searched backwards; after no match
+        /// (FindIndex 0) the search starts again from the last root.
+        /// </summary>
+        private TreeNode Call(string FindWord, TreeView treeView, bool Prev) {
             TreeNodeCollection nodecollection;
             nodecollection = treeView.Nodes;
 
-            for (int i = FindIndex; i < nodecollection.Count; i++) {
+            int Start = FindIndex;
+            if (Prev) {
+                Start = (FindIndex == 0) ? nodecollection.Count - 1 : FindIndex - 2;
+            }
+            for (int i = Start; i >= 0 && i < nodecollection.Count; i += Prev ? -1 : 1) {
                 TreeNode rc = FindNode(FindWord, nodecollection[i]);
                 if (rc != null) {
                     return rc;
@@ -1137,7 +1148,7 @@ namespace BookMarker {
         }
 
         private void pmnFindPrev_Click(object sender, EventArgs e) {
-            MessageBox.Show("未実装です。");
+            FindExec(true);
         }
 
         private void PmnUrlCopy_Click(object sender, EventArgs e) {
@@ -1844,11 +1855,7 @@ namespace BookMarker {
 
         private void CmbFind_KeyUp(object sender, KeyEventArgs e) {
             if (e.KeyCode == Keys.F3) {
-                if (e.Shift) {
-                    MessageBox.Show("未実装。");
-                } else {
-                    FindExec();
-                }
+                FindExec(e.Shift);
             }
         }
 
