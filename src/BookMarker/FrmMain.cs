@@ -600,9 +600,6 @@ namespace BookMarker {
 
                 } else if (TmpFlg == "1") {
                     Flg = "1";
-                    // The folder is expanded here even though its flag says collapsed. Its image
-                    // is still set to the closed one.
-                    pTnd.Expand();
                     No = Convert.ToInt32(Url);
                     pTnd.ToolTipText = TmpStr + "\r\n" + TmpImg;
                     pTnd.ImageIndex = TREE_FDR_CLOSE + No;
@@ -974,7 +971,7 @@ namespace BookMarker {
 
                 File.WriteAllLines(TmpCopyListNm, readFile.ToArray(), enc);
 
-                TreeBookmark.Nodes.Remove(selNode);
+                selNode.Remove();
                 TreeSaveToFile();
             }
         }
@@ -996,7 +993,7 @@ namespace BookMarker {
                     ret = System.Windows.Forms.MessageBox.Show(Msg, "確認", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2);
                 }
                 if (ret == DialogResult.OK) {
-                    treeView.Nodes.Remove(selNode);
+                    selNode.Remove();
                     TreeSaveToFile();
                 }
             }
@@ -1388,7 +1385,7 @@ namespace BookMarker {
             if ((tv.DoDragDrop(e.Item, DragDropEffects.All) & DragDropEffects.Move)
                 == DragDropEffects.Move) {
                 //Moveされた時は、ノードを削除する
-                tv.Nodes.Remove((TreeNode)e.Item);
+                ((TreeNode)e.Item).Remove();
             }
         }
 

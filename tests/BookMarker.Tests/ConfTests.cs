@@ -42,9 +42,14 @@ public class ConfTests {
     }
 
     [Fact]
-    public void DeleteWithoutConfirmationWhenTurnedOff() {
+    public void DeleteAsksFirstUnlessTurnedOff() {
         var main = Ui.Start("本.lst", "A\thttp://a.example/\t2\t\t\nB\thttp://b.example/\t2\t\t\n");
         try {
+            main.TreeBookmark.SelectedNode = Ui.Node(main, "A");
+            Ui.OnDialog(d => Ui.Press(d, "Cancel"));
+            Ui.Menu(main, "PmnDelete");
+            Assert.Equal("A,B", Ui.Texts(main.TreeBookmark.Nodes));
+
             Ui.OnDialog(d => {
                 Ui.Find<CheckBox>(d, "ChkDeleteItemMess").Checked = false;
                 Ui.Press(d, "OK");
@@ -57,8 +62,7 @@ public class ConfTests {
             Ui.Menu(main, "PmnDelete");
             guard.Dispose();
             Assert.False(asked);
-            Assert.Equal("B", main.TreeBookmark.Nodes[0].Text);
-            Assert.Equal(1, main.TreeBookmark.Nodes.Count);
+            Assert.Equal("B", Ui.Texts(main.TreeBookmark.Nodes));
         } finally {
             Ui.Close(main);
         }

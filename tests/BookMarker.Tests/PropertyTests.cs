@@ -73,7 +73,7 @@ public class PropertyTests {
             DataObject data = new DataObject();
             data.SetData(DataFormats.Text, "http://a.example/x\\Example");
             data.SetData("UniformResourceLocator", "http://a.example/x");
-            Ui.Drop(main, data, Ui.Node(main, "G"), 0);
+            Ui.Drop(main.TreeBookmark, data, Ui.Node(main, "G"), 0);
 
             Assert.True(notice);
             Assert.Contains("G", folder);

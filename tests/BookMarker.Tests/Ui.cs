@@ -25,9 +25,9 @@ static class Ui {
 
     static Timer pending;
 
-    /// <summary>Starts FrmMain as the program shows it, on a new Conf folder holding these files
-    /// (name, Shift_JIS text; a list's text has one line per node).</summary>
-    public static FrmMain Start(params string[] files) {
+    /// <summary>Makes a new Conf folder holding these files (name, Shift_JIS text; a list's text
+    /// has one line per node).</summary>
+    public static void Reset(params string[] files) {
         if (pending != null) {
             pending.Dispose();
         }
@@ -38,6 +38,16 @@ static class Ui {
         for (int i = 0; i < files.Length; i += 2) {
             Write(files[i], files[i + 1]);
         }
+    }
+
+    /// <summary>Starts FrmMain as the program shows it, on a new Conf folder holding these files.</summary>
+    public static FrmMain Start(params string[] files) {
+        Reset(files);
+        return Open();
+    }
+
+    /// <summary>Starts FrmMain as the program shows it, on the Conf folder as it is.</summary>
+    public static FrmMain Open() {
         FrmMain main = new FrmMain();
         main.Show();
         Application.DoEvents();
@@ -54,7 +64,7 @@ static class Ui {
         Timer timer = pending = new Timer();
         timer.Interval = 50;
         timer.Tick += (s, e) => {
-            Form dlg = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+            Form dlg = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.DialogResult == DialogResult.None);
             if (dlg != null) {
                 timer.Dispose();
                 act(dlg);
@@ -67,6 +77,12 @@ static class Ui {
     /// <summary>Clicks the button with this text on a form (OK, Cancel, キャンセル ...).</summary>
     public static void Press(Form form, string text) {
         All(form).OfType<Button>().First(b => b.Text == text).PerformClick();
+    }
+
+    /// <summary>Types text into an input box and presses OK.</summary>
+    public static void Input(Form box, string text) {
+        All(box).OfType<TextBox>().First().Text = text;
+        Press(box, "OK");
     }
 
     public static T Find<T>(Form form, string name) where T : Control {
@@ -85,6 +101,17 @@ static class Ui {
         Application.DoEvents();
     }
 
+    /// <summary>Clicks the item named text in a submenu of the tree's context menu.</summary>
+    public static void Sub(FrmMain main, string menu, string text) {
+        ToolStripMenuItem item = (ToolStripMenuItem)main.TreeBookmark.ContextMenuStrip.Items[menu];
+        item.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == text).PerformClick();
+        Application.DoEvents();
+    }
+
+    public static string Texts(TreeNodeCollection nodes) {
+        return string.Join(",", nodes.Cast<TreeNode>().Select(n => n.Text));
+    }
+
     public static TreeNode Node(FrmMain main, string path) {
         TreeNodeCollection nodes = main.TreeBookmark.Nodes;
         TreeNode node = null;
@@ -95,12 +122,11 @@ static class Ui {
         return node;
     }
 
-    /// <summary>Drops data onto a node of the tree, as the tree's DragDrop event hands it on.</summary>
-    public static void Drop(FrmMain main, IDataObject data, TreeNode target, int keyState) {
-        TreeView tree = main.TreeBookmark;
-        System.Drawing.Point at = tree.PointToScreen(new System.Drawing.Point(target.Bounds.X + 2, target.Bounds.Y + 2));
+    /// <summary>Drops data on a control (onto a node of the tree), as its DragDrop event hands it on.</summary>
+    public static void Drop(Control on, IDataObject data, TreeNode target, int keyState) {
+        System.Drawing.Point at = target == null ? System.Drawing.Point.Empty : on.PointToScreen(new System.Drawing.Point(target.Bounds.X + 2, target.Bounds.Y + 2));
         DragEventArgs e = new DragEventArgs(data, keyState, at.X, at.Y, DragDropEffects.All, DragDropEffects.Move);
-        typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { e });
+        typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(on, new object[] { e });
         Application.DoEvents();
     }
 
