@@ -126,8 +126,13 @@ static class Ui {
     public static void Drop(Control on, IDataObject data, TreeNode target, int keyState) {
         System.Drawing.Point at = target == null ? System.Drawing.Point.Empty : on.PointToScreen(new System.Drawing.Point(target.Bounds.X + 2, target.Bounds.Y + 2));
         DragEventArgs e = new DragEventArgs(data, keyState, at.X, at.Y, DragDropEffects.All, DragDropEffects.Move);
-        typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(on, new object[] { e });
+        Raise(on, "OnDragDrop", e);
         Application.DoEvents();
+    }
+
+    /// <summary>Raises a control's event as Windows Forms does for user input (OnDoubleClick ...).</summary>
+    public static void Raise(Control control, string raiser, EventArgs e) {
+        typeof(Control).GetMethod(raiser, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
     }
 
     static System.Collections.Generic.IEnumerable<Control> All(Control parent) {
