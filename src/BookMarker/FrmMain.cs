@@ -1197,11 +1197,8 @@ namespace BookMarker {
                 vUrl = frmProperty.EdtUrl.Text;
                 vText = frmProperty.EdtText.Text;
                 vText = vText.Replace('-', ':');
-                // Unchecking the round box does not clear vRound, because it keeps its old value
-                // from the Tag.
-                if (frmProperty.ChkRound.Checked) {
-                    vRound = "1";
-                }
+                // An unchecked round box takes the mark off.
+                vRound = frmProperty.ChkRound.Checked ? "1" : "";
 
 
                 if (vUrl.Length < 5) {
@@ -1346,9 +1343,8 @@ namespace BookMarker {
 
                         string wTitle = "";
                         string vUrl = "";
-                        // GetTitlUrl always looks at the first dropped file, so dropping several
-                        // files adds the same entry once per file.
-                        GetTitlUrl(ref wTitle, ref vUrl, e);
+                        // Each dropped file is offered with its own name and path.
+                        GetTitlUrl(ref wTitle, ref vUrl, e, Array.IndexOf(fnms, fn));
                         MakeNode(wTitle, vUrl, NdTop);
                     }
                 }
@@ -1548,9 +1544,9 @@ namespace BookMarker {
 
         /// <summary>
         /// Gets a title and URL from a drop. Text data is used as the URL, and a file drop uses the
-        /// first path.
+        /// path at FileIdx, the first one unless told.
         /// </summary>
-        private void GetTitlUrl(ref string retTitle, ref string retUrl, DragEventArgs e) {
+        private void GetTitlUrl(ref string retTitle, ref string retUrl, DragEventArgs e, int FileIdx = 0) {
             string wTitle = null;
             object ObjUrl = e.Data.GetData(DataFormats.Text);
             string vUrl = "";
@@ -1558,7 +1554,7 @@ namespace BookMarker {
             if (ObjUrl != null) {
                 vUrl = ObjUrl.ToString();
             } else {
-                vUrl = ((string[])e.Data.GetData(DataFormats.FileDrop))[0];
+                vUrl = ((string[])e.Data.GetData(DataFormats.FileDrop))[FileIdx];
                 wTitle = System.IO.Path.GetFileName(vUrl);
             }
 
@@ -1580,7 +1576,7 @@ namespace BookMarker {
                 }
                 if (ms == null) {
                     Key = "";
-                    wTitle = ((string[])e.Data.GetData(DataFormats.FileDrop))[0];
+                    wTitle = ((string[])e.Data.GetData(DataFormats.FileDrop))[FileIdx];
                     wTitle = System.IO.Path.GetFileName(wTitle);
                     if (wTitle.ToLower().EndsWith(".url")) {
                         wTitle = wTitle.Substring(0, wTitle.Length - 4);

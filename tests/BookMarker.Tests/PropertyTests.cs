@@ -39,18 +39,30 @@ public class PropertyTests {
     }
 
     [Fact]
-    public void PropertiesEditTitleAndMemoSavedOnListSwitch() {
-        var main = Ui.Start("本.lst", List, "別.lst", "");
+    public void PropertiesEditTitleMemoAndRoundMarkSavedOnListSwitch() {
+        var main = Ui.Start("本.lst", List.Replace("memo\t", "memo\t1"), "別.lst", "");
         try {
             main.CmbBookList.SelectedItem = "本";
             main.TreeBookmark.SelectedNode = Ui.Node(main, "F/A");
+            string shown = null;
             Ui.OnDialog(d => {
-                Assert.Equal("memo", ((FrmProperty)d).EdtText.Text);
+                shown = ((FrmProperty)d).EdtText.Text + ((FrmProperty)d).ChkRound.Checked;
                 ((FrmProperty)d).EdtText.Text = "new-memo";
+                ((FrmProperty)d).ChkRound.Checked = false;
                 Fill(d, "B", null);
             });
             Ui.Menu(main, "PmnPropterty");
+            Assert.Equal("memoTrue", shown);
             Assert.Equal("B", Ui.Node(main, "F/B").Text);
+
+            // Opened again, the round mark that was taken off stays off.
+            bool round = true;
+            Ui.OnDialog(d => {
+                round = ((FrmProperty)d).ChkRound.Checked;
+                Ui.Press(d, "OK");
+            });
+            Ui.Menu(main, "PmnPropterty");
+            Assert.False(round);
 
             main.CmbBookList.SelectedItem = "別";
             Assert.Contains("\tB\thttp://a.example/x\t2\tnew:memo\t\n", Ui.Read("本.lst"));

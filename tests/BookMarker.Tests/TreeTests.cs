@@ -164,18 +164,26 @@ public class TreeTests {
     }
 
     [Fact]
-    public void DroppedFileOpensPropertyWithItsNameAndShortcutAddsNothing() {
-        string file = Path.Combine(Path.GetTempPath(), "メモ.txt");
-        File.WriteAllText(file, "");
+    public void DroppedFilesOpenPropertyEachWithItsNameAndShortcutAddsNothing() {
+        string[] files = { Path.Combine(Path.GetTempPath(), "メモ.txt"), Path.Combine(Path.GetTempPath(), "News.url") };
+        foreach (string file in files) {
+            File.WriteAllText(file, "");
+        }
         var main = Ui.Start("本.lst", "");
         try {
-            Ui.OnDialog(d => {
-                Assert.Equal(file, ((FrmProperty)d).EdtUrl.Text);
+            string offered = "";
+            Action<Form> take = d => {
+                offered += ((FrmProperty)d).EdtTitle.Text + "=" + ((FrmProperty)d).EdtUrl.Text + "\n";
                 Ui.Press(d, "OK");
+            };
+            Ui.OnDialog(d => {
+                Ui.OnDialog(take);
+                take(d);
             });
-            Ui.Drop(main, new DataObject(DataFormats.FileDrop, new[] { file }), null, 0);
-            Ui.Drop(main, new DataObject(DataFormats.FileDrop, new[] { file + ".lnk" }), null, 0);
-            Assert.Equal("メモ.txt", Ui.Texts(main.TreeBookmark.Nodes));
+            Ui.Drop(main, new DataObject(DataFormats.FileDrop, files), null, 0);
+            Assert.Equal("メモ.txt=" + files[0] + "\nNews=" + files[1] + "\n", offered);
+            Ui.Drop(main, new DataObject(DataFormats.FileDrop, new[] { files[0] + ".lnk" }), null, 0);
+            Assert.Equal("メモ.txt,News", Ui.Texts(main.TreeBookmark.Nodes));
         } finally {
             Ui.Close(main);
         }
