@@ -201,12 +201,15 @@ namespace BookMarker {
                     ddm.Tag = Exec;
                     try {
                         // Browser icons are cached as Conf\Icon\<line index>.png. On a miss, the
-                        // icon is pulled from the exe and saved. If the browser lines are
-                        // reordered, the cached icons no longer match their entries.
+                        // icon is pulled from the exe and saved; an exe that is gone leaves the
+                        // item without one. If the browser lines are reordered, the cached icons
+                        // no longer match their entries.
                         ddm.Image = Image.FromFile(gConfPath + @"Icon\" + idx + ".png");
                     } catch {
-                        ddm.Image = System.Drawing.Icon.ExtractAssociatedIcon(Exec).ToBitmap();
-                        ddm.Image.Save(gConfPath + @"Icon\" + idx + ".png", ImageFormat.Png);
+                        if (File.Exists(Exec)) {
+                            ddm.Image = System.Drawing.Icon.ExtractAssociatedIcon(Exec).ToBitmap();
+                            ddm.Image.Save(gConfPath + @"Icon\" + idx + ".png", ImageFormat.Png);
+                        }
                     }
                     ddm.Click += openMenuItem_Click;
 
@@ -591,16 +594,16 @@ namespace BookMarker {
                     // TMP_FLG = ""->OLD TAG  "0"->FLEAR TAG
                     Flg = "0";
                     pTnd.Expand();
-                    // The URL field of a folder must be an integer colour number. Anything else
-                    // makes Convert.ToInt32 throw, and the list does not finish loading.
-                    No = Convert.ToInt32(Url);
+                    // The URL field of a folder is its colour number; one that does not parse
+                    // gives colour 0.
+                    Int32.TryParse(Url, out No);
                     pTnd.ToolTipText = TmpStr + "\r\n" + TmpImg;
                     pTnd.ImageIndex = TREE_FDR_OPEN + No;
                     pTnd.SelectedImageIndex = TREE_FDR_OPEN + No;
 
                 } else if (TmpFlg == "1") {
                     Flg = "1";
-                    No = Convert.ToInt32(Url);
+                    Int32.TryParse(Url, out No);
                     pTnd.ToolTipText = TmpStr + "\r\n" + TmpImg;
                     pTnd.ImageIndex = TREE_FDR_CLOSE + No;
                     pTnd.SelectedImageIndex = TREE_FDR_CLOSE + No;
@@ -861,12 +864,14 @@ namespace BookMarker {
                 }
                 cNode.ToolTipText = wTitle;
 
-                // A URL shorter than 5 characters is treated as a folder colour number and must
-                // parse as an integer.
+                // A URL shorter than 5 characters is treated as a folder colour number; one that
+                // does not parse gives colour 0.
                 if (vUrl.Length < 5) {
                     vFlg = "1";
-                    cNode.ImageIndex = TREE_FDR_CLOSE + Convert.ToInt32(vUrl);
-                    cNode.SelectedImageIndex = TREE_FDR_CLOSE + Convert.ToInt32(vUrl);
+                    int No;
+                    Int32.TryParse(vUrl, out No);
+                    cNode.ImageIndex = TREE_FDR_CLOSE + No;
+                    cNode.SelectedImageIndex = TREE_FDR_CLOSE + No;
                 } else {
                     vFlg = "2";
                     int No;
@@ -1208,9 +1213,12 @@ namespace BookMarker {
                         vFlg = "1";
                     }
                     pNode.ToolTipText = wTitle + "\r\n" + vText;
-                    // The value 1 is TREE_FDR_OPEN, used whatever the folder's expanded state is.
-                    pNode.ImageIndex = 1 + Convert.ToInt32(vUrl);
-                    pNode.SelectedImageIndex = 1 + Convert.ToInt32(vUrl);
+                    // The value 1 is TREE_FDR_OPEN, used whatever the folder's expanded state is. A
+                    // colour number that does not parse gives colour 0.
+                    int No;
+                    Int32.TryParse(vUrl, out No);
+                    pNode.ImageIndex = 1 + No;
+                    pNode.SelectedImageIndex = 1 + No;
                     pNode.Checked = false;
                 } else {
                     vFlg = "2";
@@ -1576,7 +1584,8 @@ namespace BookMarker {
                 }
                 if (ms == null) {
                     Key = "";
-                    wTitle = ((string[])e.Data.GetData(DataFormats.FileDrop))[FileIdx];
+                    // A URL dropped with no file name has no title.
+                    wTitle = ((string[])e.Data.GetData(DataFormats.FileDrop) ?? new string[] { "" })[FileIdx];
                     wTitle = System.IO.Path.GetFileName(wTitle);
                     if (wTitle.ToLower().EndsWith(".url")) {
                         wTitle = wTitle.Substring(0, wTitle.Length - 4);

@@ -33,6 +33,12 @@ public class PropertyTests {
             Ui.Menu(main, "PmnNewBookmark");
             Assert.Equal(2 + main.FOLDER_COLOE_R, Ui.Node(main, "F/Red").ImageIndex);
             Assert.Contains("\tRed\t11\t1\t\t\n", Ui.Read("本.lst"));
+
+            // A short URL that is no number gives colour 0.
+            main.TreeBookmark.SelectedNode = Ui.Node(main, "F");
+            Ui.OnDialog(d => Fill(d, "Bad", "abc"));
+            Ui.Menu(main, "PmnNewBookmark");
+            Assert.Equal(2, Ui.Node(main, "F/Bad").ImageIndex);
         } finally {
             Ui.Close(main);
         }
@@ -64,8 +70,16 @@ public class PropertyTests {
             Ui.Menu(main, "PmnPropterty");
             Assert.False(round);
 
+            // A folder given a short URL that is no number shows colour 0 and loads again.
+            main.TreeBookmark.SelectedNode = Ui.Node(main, "G");
+            Ui.OnDialog(d => Fill(d, "G", "abc"));
+            Ui.Menu(main, "PmnPropterty");
+            Assert.Equal(1, Ui.Node(main, "G").ImageIndex);
+
             main.CmbBookList.SelectedItem = "別";
             Assert.Contains("\tB\thttp://a.example/x\t2\tnew:memo\t\n", Ui.Read("本.lst"));
+            main.CmbBookList.SelectedItem = "本";
+            Assert.Equal("F,G", Ui.Texts(main.TreeBookmark.Nodes));
         } finally {
             Ui.Close(main);
         }
@@ -90,6 +104,18 @@ public class PropertyTests {
             Assert.True(notice);
             Assert.Contains("G", folder);
             Assert.Equal(4, Ui.Node(main, "G/Example").ImageIndex);
+
+            // A URL with no file name is offered with no title.
+            string offered = null;
+            Ui.OnDialog(d => {
+                offered = ((FrmProperty)d).EdtTitle.Text + "=" + ((FrmProperty)d).EdtUrl.Text;
+                Ui.Press(d, "キャンセル");
+            });
+            data = new DataObject();
+            data.SetData(DataFormats.Text, "http://b.example/");
+            data.SetData("UniformResourceLocator", "http://b.example/");
+            Ui.Drop(main, data, null, 0);
+            Assert.Equal("=http://b.example/", offered);
         } finally {
             Ui.Close(main);
         }

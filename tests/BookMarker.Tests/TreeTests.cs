@@ -91,9 +91,9 @@ public class TreeTests {
     public void BrowserMenuFromBrowserIniOpensWithChosenBrowserAndKeepsIt() {
         File.Delete(Log);
         Tool("viewer");
-        var main = Ui.Start("本.lst", "A\tC:\\doc\\a.txt\t2\t\t\n", "Browser.ini", "Viewer\t" + Path.Combine(Tools, "viewer") + "\n");
+        var main = Ui.Start("本.lst", "A\tC:\\doc\\a.txt\t2\t\t\n", "Browser.ini", "Viewer\t" + Path.Combine(Tools, "viewer") + "\nGone\t/gone/browser\n");
         ToolStripDropDownButton browsers = (ToolStripDropDownButton)((ToolStrip)main.Controls["toolStrip1"]).Items["toolStripDropDownButton1"];
-        Assert.Equal("デフォルト,Viewer", string.Join(",", browsers.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text)));
+        Assert.Equal("デフォルト,Viewer,Gone", string.Join(",", browsers.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text)));
         browsers.DropDownItems[1].PerformClick();
         main.TreeBookmark.SelectedNode = Ui.Node(main, "A");
         Ui.Raise(main.TreeBookmark, "OnDoubleClick", EventArgs.Empty);
