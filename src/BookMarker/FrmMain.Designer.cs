@@ -60,7 +60,7 @@ namespace BookMarker {
             this.PmnNext = new System.Windows.Forms.ToolStripMenuItem();
             this.PmnRound = new System.Windows.Forms.ToolStripMenuItem();
             this.PmnUrlCopy = new System.Windows.Forms.ToolStripMenuItem();
-            this.PmnPropterty = new System.Windows.Forms.ToolStripMenuItem();
+            this.PmnProperty = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.ActNewList = new System.Windows.Forms.ToolStripMenuItem();
             this.PmnDeleteList = new System.Windows.Forms.ToolStripMenuItem();
@@ -235,7 +235,7 @@ namespace BookMarker {
             this.PmnNext,
             this.PmnRound,
             this.PmnUrlCopy,
-            this.PmnPropterty,
+            this.PmnProperty,
             this.toolStripSeparator3,
             this.ActNewList,
             this.PmnDeleteList,
@@ -319,13 +319,13 @@ namespace BookMarker {
             this.PmnUrlCopy.Text = "URLをコピー(&U)";
             this.PmnUrlCopy.Click += new System.EventHandler(this.PmnUrlCopy_Click);
             // 
-            // PmnPropterty
+            // PmnProperty
             // 
-            this.PmnPropterty.Name = "PmnPropterty";
-            this.PmnPropterty.ShortcutKeys = System.Windows.Forms.Keys.F2;
-            this.PmnPropterty.Size = new System.Drawing.Size(185, 22);
-            this.PmnPropterty.Text = "プロパティ(&P)";
-            this.PmnPropterty.Click += new System.EventHandler(this.PmnPropterty_Click);
+            this.PmnProperty.Name = "PmnProperty";
+            this.PmnProperty.ShortcutKeys = System.Windows.Forms.Keys.F2;
+            this.PmnProperty.Size = new System.Drawing.Size(185, 22);
+            this.PmnProperty.Text = "プロパティ(&P)";
+            this.PmnProperty.Click += new System.EventHandler(this.PmnProperty_Click);
             // 
             // toolStripSeparator3
             // 
@@ -545,7 +545,7 @@ namespace BookMarker {
         public ImageList imageList2;
         private ToolStripMenuItem PmnUrlCopy;
         private ToolStripSeparator toolStripSeparator3;
-        private ToolStripMenuItem PmnPropterty;
+        private ToolStripMenuItem PmnProperty;
         private ToolStripMenuItem PmnRound;
         private Panel PnlFind;
         private CheckBox ChkFindUrl;

@@ -28,11 +28,11 @@ namespace BookMarker {
         }
 
         // Folder
-        public int FOLDER_COLOE_R = 0 + 11;
-        public int FOLDER_COLOE_B = 0 + 13;
-        public int FOLDER_COLOE_G = 0 + 15;
-        public int FOLDER_COLOE_P = 0 + 17;
-        public int FOLDER_COLOE_A = 0 + 19;
+        public int FOLDER_COLOR_R = 0 + 11;
+        public int FOLDER_COLOR_B = 0 + 13;
+        public int FOLDER_COLOR_G = 0 + 15;
+        public int FOLDER_COLOR_P = 0 + 17;
+        public int FOLDER_COLOR_A = 0 + 19;
 
         //Node
         const int TREE_NULL = 0; // 未選択フォルダ
@@ -475,7 +475,7 @@ namespace BookMarker {
                 }
             }
 
-            string zweList = MyFunction.MyFunc.RepetiText(treeNode.Level, "\t") + tStr + "\t" + tUrl + "\t" + flg + "\t" + tImg + "\t" + round;
+            string zweList = MyFunction.MyFunc.RepeatText(treeNode.Level, "\t") + tStr + "\t" + tUrl + "\t" + flg + "\t" + tImg + "\t" + round;
             tList.Add(zweList);
 
             foreach (TreeNode tn in treeNode.Nodes) {
@@ -929,7 +929,7 @@ namespace BookMarker {
         /// level 3 writes the child with one tab.
         /// </summary>
         private void ExecCopyData(TreeNodeCollection treeView, TreeNode treeNode, int tLevel, ref List<string> tList) {
-            string tKeiKai = MyFunction.MyFunc.RepetiText((treeNode.Level - tLevel), "\t");
+            string tKeiKai = MyFunction.MyFunc.RepeatText((treeNode.Level - tLevel), "\t");
             tList.Add(tKeiKai + treeNode.Tag.ToString());
 
             foreach (TreeNode tn in treeNode.Nodes) {
@@ -1168,7 +1168,7 @@ namespace BookMarker {
         /// Saves the dialog's edits back into the node. The file is written later, on list switch
         /// or close.
         /// </summary>
-        private void PmnPropterty_Click(object sender, EventArgs e) {
+        private void PmnProperty_Click(object sender, EventArgs e) {
             TreeNode pNode = null;
 
             pNode = TreeBookmark.SelectedNode;
@@ -1352,7 +1352,7 @@ namespace BookMarker {
                         string wTitle = "";
                         string vUrl = "";
                         // Each dropped file is offered with its own name and path.
-                        GetTitlUrl(ref wTitle, ref vUrl, e, Array.IndexOf(fnms, fn));
+                        GetTitleUrl(ref wTitle, ref vUrl, e, Array.IndexOf(fnms, fn));
                         MakeNode(wTitle, vUrl, NdTop);
                     }
                 }
@@ -1361,7 +1361,7 @@ namespace BookMarker {
 
                 string wTitle = "";
                 string vUrl = "";
-                GetTitlUrl(ref wTitle, ref vUrl, e);
+                GetTitleUrl(ref wTitle, ref vUrl, e);
                 MakeNode(wTitle, vUrl, NdTop);
 
             } else {
@@ -1536,12 +1536,12 @@ namespace BookMarker {
                 if (e.Data.GetDataPresent(DataFormats.FileDrop)) {
                     string wTitle = "";
                     string vUrl = "";
-                    GetTitlUrl(ref wTitle, ref vUrl, e);
+                    GetTitleUrl(ref wTitle, ref vUrl, e);
                     MakeNode(wTitle, vUrl, targetNode);
                 } else if (e.Data.GetDataPresent("UniformResourceLocator")) {
                     string wTitle = "";
                     string vUrl = "";
-                    GetTitlUrl(ref wTitle, ref vUrl, e);
+                    GetTitleUrl(ref wTitle, ref vUrl, e);
                     MakeNode(wTitle, vUrl, targetNode);
                 } else {
                     //ドロップ中のカーソルを許可しない
@@ -1554,7 +1554,7 @@ namespace BookMarker {
         /// Gets a title and URL from a drop. Text data is used as the URL, and a file drop uses the
         /// path at FileIdx, the first one unless told.
         /// </summary>
-        private void GetTitlUrl(ref string retTitle, ref string retUrl, DragEventArgs e, int FileIdx = 0) {
+        private void GetTitleUrl(ref string retTitle, ref string retUrl, DragEventArgs e, int FileIdx = 0) {
             string wTitle = null;
             object ObjUrl = e.Data.GetData(DataFormats.Text);
             string vUrl = "";

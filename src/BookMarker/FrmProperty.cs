@@ -24,7 +24,7 @@ namespace BookMarker {
             this.Top = main.gDlgPropertyTop;
 
             // フォルダの色ボタン（imageList2 の順：黄、赤、青、緑、紫、水色）
-            int[] colors = { 0, main.FOLDER_COLOE_R, main.FOLDER_COLOE_B, main.FOLDER_COLOE_G, main.FOLDER_COLOE_P, main.FOLDER_COLOE_A };
+            int[] colors = { 0, main.FOLDER_COLOR_R, main.FOLDER_COLOR_B, main.FOLDER_COLOR_G, main.FOLDER_COLOR_P, main.FOLDER_COLOR_A };
             for (int i = 0; i < colors.Length; i++) {
                 Button btn = new Button();
                 btn.ImageList = main.imageList2;

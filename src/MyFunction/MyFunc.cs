@@ -27,7 +27,7 @@ namespace MyFunction
         static public string GetCommaData(string DataText, string Code, int No)
         {
             string data = DataText;
-            int cord_len = Code.Length;
+            int code_len = Code.Length;
             int pos;
 
             // Skips No separators, so No is zero-based; for "a,b,c" with "," No 1 gives "b" and No
@@ -36,7 +36,7 @@ namespace MyFunction
             {
                 pos = data.IndexOf(Code);
                 if (pos == -1) return "";
-                data = data.Substring(pos + cord_len);
+                data = data.Substring(pos + code_len);
             }
 
             // データ取得
@@ -94,7 +94,7 @@ namespace MyFunction
         // Code     文字列コード
         // <返送値> 文字列
         //-----------------------------------------------------
-        static public string RepetiText(int Count, string Code)
+        static public string RepeatText(int Count, string Code)
         {
             string sRet = "";
             for (int i = 0; i < Count; ++i)

@@ -18,7 +18,7 @@ public class ListTests {
         try {
             main.CmbBookList.SelectedItem = "本";
             string[] paths = { "Work", "Work/Docs", "Work/Docs/Tube", "Work/Nico", "Top" };
-            Assert.Equal(new[] { 1, 2 + main.FOLDER_COLOE_R, 9, 5, 4 }, paths.Select(p => Ui.Node(main, p).ImageIndex));
+            Assert.Equal(new[] { 1, 2 + main.FOLDER_COLOR_R, 9, 5, 4 }, paths.Select(p => Ui.Node(main, p).ImageIndex));
             Assert.False(Ui.Node(main, "Work/Docs").IsExpanded);
             Assert.True(Ui.Node(main, "Work/Docs/Tube").Checked);
 

@@ -31,7 +31,7 @@ public class PropertyTests {
                 Fill(d, "Red", null);
             });
             Ui.Menu(main, "PmnNewBookmark");
-            Assert.Equal(2 + main.FOLDER_COLOE_R, Ui.Node(main, "F/Red").ImageIndex);
+            Assert.Equal(2 + main.FOLDER_COLOR_R, Ui.Node(main, "F/Red").ImageIndex);
             Assert.Contains("\tRed\t11\t1\t\t\n", Ui.Read("本.lst"));
 
             // A short URL that is no number gives colour 0.
@@ -57,7 +57,7 @@ public class PropertyTests {
                 ((FrmProperty)d).ChkRound.Checked = false;
                 Fill(d, "B", null);
             });
-            Ui.Menu(main, "PmnPropterty");
+            Ui.Menu(main, "PmnProperty");
             Assert.Equal("memoTrue", shown);
             Assert.Equal("B", Ui.Node(main, "F/B").Text);
 
@@ -67,13 +67,13 @@ public class PropertyTests {
                 round = ((FrmProperty)d).ChkRound.Checked;
                 Ui.Press(d, "OK");
             });
-            Ui.Menu(main, "PmnPropterty");
+            Ui.Menu(main, "PmnProperty");
             Assert.False(round);
 
             // A folder given a short URL that is no number shows colour 0 and loads again.
             main.TreeBookmark.SelectedNode = Ui.Node(main, "G");
             Ui.OnDialog(d => Fill(d, "G", "abc"));
-            Ui.Menu(main, "PmnPropterty");
+            Ui.Menu(main, "PmnProperty");
             Assert.Equal(1, Ui.Node(main, "G").ImageIndex);
 
             main.CmbBookList.SelectedItem = "別";
