@@ -28,11 +28,11 @@ namespace BookMarker {
         }
 
         // Folder
-        public int FOLDER_COLOR_R = 0 + 11;
-        public int FOLDER_COLOR_B = 0 + 13;
-        public int FOLDER_COLOR_G = 0 + 15;
-        public int FOLDER_COLOR_P = 0 + 17;
-        public int FOLDER_COLOR_A = 0 + 19;
+        public int FOLDER_COLOR_R = 11;
+        public int FOLDER_COLOR_B = 13;
+        public int FOLDER_COLOR_G = 15;
+        public int FOLDER_COLOR_P = 17;
+        public int FOLDER_COLOR_A = 19;
 
         //Node
         const int TREE_NULL = 0; // 未選択フォルダ
@@ -51,7 +51,7 @@ namespace BookMarker {
         /// <summary>
         /// File entries use image 10. GetImageNo and MakeNode both rely on this value.
         /// </summary>
-        const int TREE_FILE = TREE_NULL + 10;
+        const int TREE_FILE = 10;
 
         private System.Windows.Forms.ToolStripTextBox TxtStatusUrl;
 
@@ -806,10 +806,10 @@ namespace BookMarker {
                     cNode = TreeBookmark.Nodes.Add(wTitle);
                 }
                 cNode.ToolTipText = wTitle;
-                // Image 2 is TREE_FDR_CLOSE with colour 0. The Tag gives colour "0" and flag "1",
+                // The image is TREE_FDR_CLOSE with colour 0. The Tag gives colour "0" and flag "1",
                 // which makes it a collapsed folder.
-                cNode.ImageIndex = 2;
-                cNode.SelectedImageIndex = 2;
+                cNode.ImageIndex = TREE_FDR_CLOSE;
+                cNode.SelectedImageIndex = TREE_FDR_CLOSE;
                 cNode.Tag = wTitle + "\t" + "0" + "\t" + "1" + "\t" + "" + "\t" + "";
                 cNode.Collapse();
 
@@ -1213,12 +1213,12 @@ namespace BookMarker {
                         vFlg = "1";
                     }
                     pNode.ToolTipText = wTitle + "\r\n" + vText;
-                    // The value 1 is TREE_FDR_OPEN, used whatever the folder's expanded state is. A
+                    // TREE_FDR_OPEN is used whatever the folder's expanded state is. A
                     // colour number that does not parse gives colour 0.
                     int No;
                     Int32.TryParse(vUrl, out No);
-                    pNode.ImageIndex = 1 + No;
-                    pNode.SelectedImageIndex = 1 + No;
+                    pNode.ImageIndex = TREE_FDR_OPEN + No;
+                    pNode.SelectedImageIndex = TREE_FDR_OPEN + No;
                     pNode.Checked = false;
                 } else {
                     vFlg = "2";
@@ -1847,9 +1847,9 @@ namespace BookMarker {
         }
 
         private void CmbFind_KeyPress(object sender, KeyPressEventArgs e) {
-            // Enter (13) searches, and marking the key as handled stops the combo box from
+            // Enter searches, and marking the key as handled stops the combo box from
             // beeping.
-            if (e.KeyChar == 13) {
+            if (e.KeyChar == (char)Keys.Enter) {
                 FindExec();
                 e.Handled = true;
             }
