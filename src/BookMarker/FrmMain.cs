@@ -438,7 +438,7 @@ namespace BookMarker {
 
             List<string> tList = new List<string>();
 
-            CallRecursive2(TreeBookmark, ref tList);
+            CallSaveData(TreeBookmark, ref tList);
 
             System.Text.Encoding enc = System.Text.Encoding.GetEncoding("Shift_JIS");
 
@@ -448,17 +448,17 @@ namespace BookMarker {
             TreeBookmark.EndUpdate();
         }
 
-        private void PrintRecursive2(TreeNode treeNode, ref List<string> tList) {
-            string tStr, tUrl, tImg;
+        private void ExecSaveData(TreeNode treeNode, ref List<string> tList) {
+            string tStr, tUrl, tMemo;
             string flg = "";
             string round = "";
 
-            string xtrg = treeNode.Tag.ToString();
+            string tTag = treeNode.Tag.ToString();
 
-            tStr = MyFunc.GetCommaData(xtrg, "\t", 0);
-            tUrl = MyFunc.GetCommaData(xtrg, "\t", 1);
+            tStr = MyFunc.GetCommaData(tTag, "\t", 0);
+            tUrl = MyFunc.GetCommaData(tTag, "\t", 1);
             // Field 3 is the memo text. It is written back in the same position.
-            tImg = MyFunc.GetCommaData(xtrg, "\t", 3);
+            tMemo = MyFunc.GetCommaData(tTag, "\t", 3);
 
             // This uses >= 5 while the other checks use > 5, so a 5-character URL is saved as a
             // link here.
@@ -475,18 +475,18 @@ namespace BookMarker {
                 }
             }
 
-            string zweList = MyFunction.MyFunc.RepeatText(treeNode.Level, "\t") + tStr + "\t" + tUrl + "\t" + flg + "\t" + tImg + "\t" + round;
-            tList.Add(zweList);
+            string tLine = MyFunction.MyFunc.RepeatText(treeNode.Level, "\t") + tStr + "\t" + tUrl + "\t" + flg + "\t" + tMemo + "\t" + round;
+            tList.Add(tLine);
 
             foreach (TreeNode tn in treeNode.Nodes) {
-                PrintRecursive2(tn, ref tList);
+                ExecSaveData(tn, ref tList);
             }
 
         }
 
-        private void CallRecursive2(TreeView treeView, ref List<string> tList) {
+        private void CallSaveData(TreeView treeView, ref List<string> tList) {
             foreach (TreeNode n in treeView.Nodes) {
-                PrintRecursive2(n, ref tList);
+                ExecSaveData(n, ref tList);
             }
         }
 
@@ -513,7 +513,7 @@ namespace BookMarker {
             int CntTab;
             string TmpStr;
             string TmpFlg;
-            string TmpImg;
+            string TmpMemo;
             string TmpRnd;
             TreeNode pTnd = null;
             TreeNode cTnd = null;
@@ -535,7 +535,7 @@ namespace BookMarker {
                 TmpStr = MyFunc.GetCommaData(StrLine, "\t", 0);
                 Url = MyFunc.GetCommaData(StrLine, "\t", 1);
                 TmpFlg = MyFunc.GetCommaData(StrLine, "\t", 2);
-                TmpImg = MyFunc.GetCommaData(StrLine, "\t", 3);
+                TmpMemo = MyFunc.GetCommaData(StrLine, "\t", 3);
                 TmpRnd = MyFunc.GetCommaData(StrLine, "\t", 4);
 
                 if (LastLevel == -1) {
@@ -567,7 +567,7 @@ namespace BookMarker {
                 } else if (CntTab < LastLevel) {
                     // 祖先ノード
                     TreeNode pcTnd = null;
-                    CallRecursive(TreeBookmark, CntTab, ref pcTnd);
+                    CallFindParent(TreeBookmark, CntTab, ref pcTnd);
                     if (pcTnd != null) {
                         ppTnd = pcTnd;
                         pTnd = ppTnd.Nodes.Add(TmpStr);
@@ -597,14 +597,14 @@ namespace BookMarker {
                     // The URL field of a folder is its colour number; one that does not parse
                     // gives colour 0.
                     Int32.TryParse(Url, out No);
-                    pTnd.ToolTipText = TmpStr + "\r\n" + TmpImg;
+                    pTnd.ToolTipText = TmpStr + "\r\n" + TmpMemo;
                     pTnd.ImageIndex = TREE_FDR_OPEN + No;
                     pTnd.SelectedImageIndex = TREE_FDR_OPEN + No;
 
                 } else if (TmpFlg == "1") {
                     Flg = "1";
                     Int32.TryParse(Url, out No);
-                    pTnd.ToolTipText = TmpStr + "\r\n" + TmpImg;
+                    pTnd.ToolTipText = TmpStr + "\r\n" + TmpMemo;
                     pTnd.ImageIndex = TREE_FDR_CLOSE + No;
                     pTnd.SelectedImageIndex = TREE_FDR_CLOSE + No;
                 } else {
@@ -615,7 +615,7 @@ namespace BookMarker {
                     // so at most 25 of them fit.
                     var query = Url.ToArray().TakeWhile((c, j) => enc.GetByteCount(Url.Substring(0, j + 1)) <= Length);
                     string sub = new string(query.ToArray());
-                    pTnd.ToolTipText = TmpStr + "\r\n" + sub + "\r\n" + TmpImg;
+                    pTnd.ToolTipText = TmpStr + "\r\n" + sub + "\r\n" + TmpMemo;
 
                     int ImgIdx = GetImageNo(Url);
                     pTnd.ImageIndex = ImgIdx;
@@ -660,24 +660,24 @@ namespace BookMarker {
         }
 
         /// <summary>
-        /// Visits every node and does not stop early, so arg1 ends up as the last node at depth
-        /// tmpLevel-1 in preorder.
+        /// Visits every node and does not stop early, so ParentNode ends up as the last node at
+        /// depth Level-1 in preorder.
         /// </summary>
-        private void PrintRecursive(TreeNode treeNode, Int32 tmpLevel, ref TreeNode arg1) {
-            if (treeNode.Level == tmpLevel - 1) {
-                arg1 = treeNode;
+        private void ExecFindParent(TreeNode treeNode, Int32 Level, ref TreeNode ParentNode) {
+            if (treeNode.Level == Level - 1) {
+                ParentNode = treeNode;
             }
 
             // Call the procedure recursively.
             foreach (TreeNode tn in treeNode.Nodes) {
-                PrintRecursive(tn, tmpLevel, ref arg1);
+                ExecFindParent(tn, Level, ref ParentNode);
             }
         }
 
-        private void CallRecursive(TreeView treeView, Int32 tmpLevel, ref TreeNode arg1) {
+        private void CallFindParent(TreeView treeView, Int32 Level, ref TreeNode ParentNode) {
             foreach (TreeNode n in treeView.Nodes) {
 
-                PrintRecursive(n, tmpLevel, ref arg1);
+                ExecFindParent(n, Level, ref ParentNode);
 
             }
         }
@@ -835,13 +835,13 @@ namespace BookMarker {
             string vUrl = "http://";
             string vFlg = "";
             string vText = "";
-            string vImg = "";
+            string folName = "";
             string vRound = "";
 
+            bool Round = false;
             bool NodeExistif = false;
-            bool DlgTop = false;
 
-            FrmProperty frmProperty = new FrmProperty(this, wTitle, vUrl, vText, vImg, NodeExistif, DlgTop);
+            FrmProperty frmProperty = new FrmProperty(this, wTitle, vUrl, vText, folName, Round, NodeExistif);
             DialogResult ret;
             ret = frmProperty.ShowDialog(this);
             if (ret == DialogResult.OK) {
@@ -928,19 +928,19 @@ namespace BookMarker {
         /// Indents are relative to the copied root. For example, a root at level 2 with a child at
         /// level 3 writes the child with one tab.
         /// </summary>
-        private void ExecCopyData(TreeNodeCollection treeView, TreeNode treeNode, int tLevel, ref List<string> tList) {
-            string tKeiKai = MyFunction.MyFunc.RepeatText((treeNode.Level - tLevel), "\t");
-            tList.Add(tKeiKai + treeNode.Tag.ToString());
+        private void ExecCopyData(TreeNodeCollection nodes, TreeNode treeNode, int tLevel, ref List<string> tList) {
+            string tIndent = MyFunction.MyFunc.RepeatText((treeNode.Level - tLevel), "\t");
+            tList.Add(tIndent + treeNode.Tag.ToString());
 
             foreach (TreeNode tn in treeNode.Nodes) {
-                ExecCopyData(treeView, tn, tLevel, ref tList);
+                ExecCopyData(nodes, tn, tLevel, ref tList);
             }
         }
 
-        private void CallCopyData(TreeNodeCollection treeView, int tLevel, ref List<string> tList) {
+        private void CallCopyData(TreeNodeCollection nodes, int tLevel, ref List<string> tList) {
 
-            foreach (TreeNode tn in treeView) {
-                ExecCopyData(treeView, tn, tLevel, ref tList);
+            foreach (TreeNode tn in nodes) {
+                ExecCopyData(nodes, tn, tLevel, ref tList);
             }
         }
 
@@ -1033,38 +1033,38 @@ namespace BookMarker {
         }
 
         /// <summary>
-        /// Me is -1 before the selected node is reached, 0 after it, and 1 once a link has been
+        /// State is -1 before the selected node is reached, 0 after it, and 1 once a link has been
         /// opened. Reaching 1 stops the walk.
         /// </summary>
-        private void ExecRound(TreeView treeView, TreeNode treeNode, TreeNode tSelNode, ref int Me) {
+        private void ExecRound(TreeView treeView, TreeNode treeNode, TreeNode tSelNode, ref int State) {
             if (treeNode == tSelNode) {
-                Me = 0;
+                State = 0;
             } else {
-                if (Me == 0) {
+                if (State == 0) {
                     if (treeNode.Checked && treeNode.Nodes.Count == 0) {
                         treeView.SelectedNode = treeNode;
                         MyFunction.MyFunc.FileExecute(MyFunc.GetCommaData(treeNode.Tag.ToString(), "\t", 1), gExecBrowser, false);
-                        Me = 1;
+                        State = 1;
                     }
                 }
 
             }
 
             foreach (TreeNode tn in treeNode.Nodes) {
-                if (Me > 0) {
+                if (State > 0) {
                     return;
                 }
-                ExecRound(treeView, tn, tSelNode, ref Me);
+                ExecRound(treeView, tn, tSelNode, ref State);
             }
         }
 
-        private void CallRound(TreeView treeView, TreeNode tSelNode, ref int Me) {
+        private void CallRound(TreeView treeView, TreeNode tSelNode, ref int State) {
 
             foreach (TreeNode tn in treeView.Nodes) {
-                if (Me > 0) {
+                if (State > 0) {
                     return;
                 }
-                ExecRound(treeView, tn, tSelNode, ref Me);
+                ExecRound(treeView, tn, tSelNode, ref State);
             }
         }
 
@@ -1089,7 +1089,7 @@ namespace BookMarker {
             }
             // The search starts at the root index FindIndex and searches the subtrees under each
             // root from there, backwards with Prev. The text match is case-sensitive.
-            TreeNode Wknode = Call(FindWord, TreeBookmark, Prev);
+            TreeNode Wknode = CallFind(FindWord, TreeBookmark, Prev);
 
             if (Wknode != null) {
                 TreeBookmark.SelectedNode = Wknode;
@@ -1132,7 +1132,7 @@ namespace BookMarker {
         /// With Prev, the roots before the last match are searched backwards; after no match
         /// (FindIndex 0) the search starts again from the last root.
         /// </summary>
-        private TreeNode Call(string FindWord, TreeView treeView, bool Prev) {
+        private TreeNode CallFind(string FindWord, TreeView treeView, bool Prev) {
             TreeNodeCollection nodecollection;
             nodecollection = treeView.Nodes;
 
@@ -1183,18 +1183,18 @@ namespace BookMarker {
             string vUrl = MyFunc.GetCommaData(tag, "\t", 1);
             string vFlg = MyFunc.GetCommaData(tag, "\t", 2);
             string vText = MyFunc.GetCommaData(tag, "\t", 3);
-            string vImg = "";
+            string folName = "";
             string vRound = MyFunc.GetCommaData(tag, "\t", 4);
 
-            bool NodeExistif = false;
-            // An existing round mark is passed to the dialog in its NodeExistif slot.
+            bool Round = false;
+            // An existing round mark ticks the dialog's round box.
             if (vRound != "") {
-                NodeExistif = true;
+                Round = true;
             }
 
-            bool DlgTop = false;
+            bool NodeExistif = false;
 
-            FrmProperty frmProperty = new FrmProperty(this, wTitle, vUrl, vText, vImg, NodeExistif, DlgTop);
+            FrmProperty frmProperty = new FrmProperty(this, wTitle, vUrl, vText, folName, Round, NodeExistif);
             DialogResult ret;
             ret = frmProperty.ShowDialog(this);
             if (ret == DialogResult.OK) {
@@ -1266,16 +1266,16 @@ namespace BookMarker {
         private void PmnDeleteList_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e) {
 
             string ListName = e.ClickedItem.ToolTipText;
-            string hListName = gConfPath + ListName + ".lst";
-            string bListName = gConfPath + ListName + ".bak";
+            string LstPath = gConfPath + ListName + ".lst";
+            string BakPath = gConfPath + ListName + ".bak";
 
             if (MessageBox.Show("リスト「" + ListName + "」を削除します。", "Book Marker", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.OK) {
 
-                if (File.Exists(hListName)) {
-                    File.Delete(hListName);
+                if (File.Exists(LstPath)) {
+                    File.Delete(LstPath);
                 }
-                if (File.Exists(bListName)) {
-                    File.Delete(bListName);
+                if (File.Exists(BakPath)) {
+                    File.Delete(BakPath);
                 }
                 int i = CmbBookList.Items.IndexOf(ListName);
                 CmbBookList.Items.RemoveAt(i);
