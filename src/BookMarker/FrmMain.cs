@@ -191,7 +191,7 @@ namespace BookMarker {
                 // Each Browser.ini line holds a display name and an exe path, separated by a tab.
                 MyFunction.MyFunc.ReadFromFile(ref reader, gConfPath + "Browser.ini");
                 for (int idx = 0; idx < reader.Count; idx++) {
-                    string str = reader[idx].ToString().Trim();
+                    string str = reader[idx].Trim();
                     string Text = MyFunc.GetCommaData(str, "\t", 0);
                     string Exec = MyFunc.GetCommaData(str, "\t", 1);
 
@@ -516,7 +516,6 @@ namespace BookMarker {
             string TmpMemo;
             string TmpRnd;
             TreeNode pTnd = null;
-            TreeNode cTnd = null;
             TreeNode ppTnd;
             // Flg keeps the folder flag of the previous line. It decides whether the parent of a
             // new child is expanded.
@@ -584,8 +583,6 @@ namespace BookMarker {
                 }
 
 
-
-                cTnd = pTnd;
 
                 int No;
 
@@ -796,8 +793,7 @@ namespace BookMarker {
                 }
             }
 
-            string wTitle = "新規フォルダ";
-            wTitle = Interaction.InputBox("フォルダ名", "Book Marker", "新規フォルダ", this.Left, this.Top + 50);
+            string wTitle = Interaction.InputBox("フォルダ名", "Book Marker", "新規フォルダ", this.Left, this.Top + 50);
             if (wTitle != "") {
                 TreeNode cNode = null;
                 if (pNode != null) {
@@ -985,11 +981,7 @@ namespace BookMarker {
 
 
         private void PmnDelete_Click(object sender, EventArgs e) {
-            TreeView treeView = null;
-            TreeNode selNode = null;
-
-            treeView = TreeBookmark;
-            selNode = treeView.SelectedNode;
+            TreeNode selNode = TreeBookmark.SelectedNode;
 
             if (selNode != null) {
                 string Msg = selNode.Text + " を削除します。";
@@ -1233,8 +1225,7 @@ namespace BookMarker {
         }
 
         private void ActNewList_Click(object sender, EventArgs e) {
-            string wTitle = "新規リスト名";
-            wTitle = Interaction.InputBox("リスト名", "Book Marker", "新規リスト", this.Left, this.Top + 50);
+            string wTitle = Interaction.InputBox("リスト名", "Book Marker", "新規リスト", this.Left, this.Top + 50);
             if (wTitle != "") {
                 // List names become file names, so an existing file blocks the name and characters
                 // that are invalid in a file name are rejected through the write exception.
@@ -1331,8 +1322,7 @@ namespace BookMarker {
         }
 
         private void FrmMain_DragDrop(object sender, DragEventArgs e) {
-            TreeNode NdTop = new TreeNode();
-            NdTop = null;
+            TreeNode NdTop = null;
 
             if (e.Data.GetDataPresent(DataFormats.FileDrop)) {
                 string[] fnms;
@@ -1576,8 +1566,7 @@ namespace BookMarker {
             } else {
                 string Key = "FileGroupDescriptor";
 
-                System.IO.MemoryStream ms = new System.IO.MemoryStream(1000);
-                ms = (System.IO.MemoryStream)e.Data.GetData("FileGroupDescriptor");
+                System.IO.MemoryStream ms = (System.IO.MemoryStream)e.Data.GetData("FileGroupDescriptor");
                 if (ms == null) {
                     ms = (System.IO.MemoryStream)e.Data.GetData("FileGroupDescriptorW");
                     Key = "FileGroupDescriptorW";
@@ -1651,11 +1640,10 @@ namespace BookMarker {
             List<string> lines = new List<string>();
             CallAllNodeText(TreeBookmark, ref lines);
             string allText = String.Join("\r\n", lines.ToArray());
-            string regexText = vUrl;
             bool NodeExistif;
             // The duplicate check is a plain substring search over all Tags. A URL that is
             // contained in a longer stored URL also counts as existing.
-            if (allText.IndexOf(regexText) > -1) {
+            if (allText.IndexOf(vUrl) > -1) {
                 NodeExistif = true;
             } else {
                 NodeExistif = false;
@@ -1818,16 +1806,16 @@ namespace BookMarker {
                 // 選択されている場合
                 if (Form.ActiveForm == this) {
                     // フォームがアクティブな場合
-                    e.Graphics.FillRectangle(SystemBrushes.Highlight, Rectangle.Inflate(bdrect, 0, 0));
+                    e.Graphics.FillRectangle(SystemBrushes.Highlight, bdrect);
 
                 } else {
                     e.Graphics.FillRectangle(Brushes.Silver, bdrect);
                 }
-                e.Graphics.DrawString(e.Node.Text, treeFont, SystemBrushes.HighlightText, Rectangle.Inflate(bdrect, 0, 0));
+                e.Graphics.DrawString(e.Node.Text, treeFont, SystemBrushes.HighlightText, bdrect);
             } else {
            
                 e.Graphics.FillRectangle(SystemBrushes.Window, e.Node.Bounds);
-                e.Graphics.DrawString(e.Node.Text, treeFont, SystemBrushes.WindowText, Rectangle.Inflate(bdrect, 0, 0));
+                e.Graphics.DrawString(e.Node.Text, treeFont, SystemBrushes.WindowText, bdrect);
             }
 
         }

@@ -53,7 +53,7 @@ namespace IniFiles
 
             for (int index = 0; index < Strings.Count; ++index)
             {
-                work = Strings[index].ToString();
+                work = Strings[index];
                 // Match is a prefix test, so "[Sec]x" also counts as section Sec; when a section
                 // header repeats, the last one seen before a break wins.
                 if (work.IndexOf("[" + Section + "]") == 0)
@@ -106,7 +106,7 @@ namespace IniFiles
 
             for (int index = 0; index < Strings.Count; ++index)
             {
-                work = Strings[index].ToString();
+                work = Strings[index];
                 if (work.IndexOf("[" + Section + "]") == 0)
                 {
                     section_pos = index;
@@ -151,7 +151,7 @@ namespace IniFiles
 
             for (int index = 0; index < Strings.Count; ++index)
             {
-                work = Strings[index].ToString();
+                work = Strings[index];
                 if (work.IndexOf("[" + Section + "]") == 0)
                 {
                     section_pos = index;
@@ -230,7 +230,7 @@ namespace IniFiles
 
             for (int index = 0; index < Strings.Count; ++index)
             {
-                work = Strings[index].ToString();
+                work = Strings[index];
                 if (work.IndexOf("[" + Section + "]") == 0)
                 {
                     section_pos = index;
